@@ -34,12 +34,12 @@ namespace PrinterCYRALOR
                 {
                     if (p.Name == "ExtendedDetectedErrorState")
                     {
-                        getErrorExtendedDetected(p.Value.ToString());
+                        getErrorExtendedDetected(Convert.ToString(p.Value));
                     }
                     else
                         if (p.Name == "ExtendedPrinterStatus")
                     {
-                        getExtendedPrinterStatus(p.Value.ToString());
+                        getExtendedPrinterStatus(Convert.ToString(p.Value));
                     }
                 }
             }

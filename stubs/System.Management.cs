@@ -4,7 +4,7 @@
 // over the stand-in printers, the folders under impresoras/ in the working directory. A folder
 // whose name ends with the text, ignoring case, is one printer; its properties are the files in
 // the folder that have no extension, each named after the property and holding its value, in
-// order of name.
+// order of name. An empty file is a property that the printer does not report: its value is null.
 namespace System.Management
 {
     using System.Collections;
@@ -70,6 +70,7 @@ namespace System.Management
                     .Where(f => Path.GetExtension(f) == "")
                     .OrderBy(f => f, StringComparer.Ordinal)
                     .Select(f => new PropertyData(Path.GetFileName(f), File.ReadAllText(f).Trim()))
+                    .Select(p => (string)p.Value == "" ? new PropertyData(p.Name, null) : p)
                     .ToList();
             }
         }

@@ -111,6 +111,8 @@ public class ServicioTests : IClassFixture<ServicioFixture>
             File.WriteAllText(errorState, "4");
             File.WriteAllText(printerStatus, "6");
             Assert.Equal("Error al imprimir: No PaperOffline", ServicioFixture.Pedir("?" + Factura("Caja")));
+            File.WriteAllText(printerStatus, "");
+            Assert.Equal("Error al imprimir: No Paper", ServicioFixture.Pedir("?" + Factura("Caja")));
             Assert.Equal(tickets, servicio.Tickets());
 
             File.WriteAllText(errorState, "2");
