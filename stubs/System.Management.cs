@@ -69,8 +69,8 @@ namespace System.Management
                 return Directory.GetFiles(folder)
                     .Where(f => Path.GetExtension(f) == "")
                     .OrderBy(f => f, StringComparer.Ordinal)
-                    .Select(f => new PropertyData(Path.GetFileName(f), File.ReadAllText(f).Trim()))
-                    .Select(p => (string)p.Value == "" ? new PropertyData(p.Name, null) : p)
+                    .Select(f => new { Name = Path.GetFileName(f), Text = File.ReadAllText(f).Trim() })
+                    .Select(p => new PropertyData(p.Name, p.Text == "" ? null : p.Text))
                     .ToList();
             }
         }
