@@ -30,28 +30,27 @@ namespace PrinterCYRALOR
         public bool procesaData(string data)
         {
             this.procesData = new ParseData();
-            bool flag1 = false;
+            bool procesado = false;
             string dataString = "";
             string tipoImpresion = "1";
             try
             {
                 // A dummy base URL turns the raw query text into an absolute Uri so its Query part
                 // can be split.
-                string text1 = "http://localhost:8080?" + data;
-                Uri uri = new Uri(text1);
-                string[] textArray1 = uri.Query.Split(new char[] { '&' });
-                for (int num1 = 0; num1 < textArray1.Length; num1++)
+                Uri uri = new Uri("http://localhost:8080?" + data);
+                string[] pares = uri.Query.Split(new char[] { '&' });
+                for (int i = 0; i < pares.Length; i++)
                 {
                     // Removing '?' strips the leading marker from the first pair; a value
                     // containing '=' is cut at that character.
-                    string[] textArray2 = textArray1[num1].Replace('?', ' ').Split(new char[] { '=' });
-                    if (textArray2[0].Trim().Equals("factura"))
+                    string[] claveValor = pares[i].Replace('?', ' ').Split(new char[] { '=' });
+                    if (claveValor[0].Trim().Equals("factura"))
                     {
                         tipoImpresion = "1";
                         // Only the first "factura" pair is used; without one, an empty string is
                         // parsed and the method returns false.
-                        dataString = HttpUtility.UrlDecode(textArray2[1]);
-                        flag1 = true;
+                        dataString = HttpUtility.UrlDecode(claveValor[1]);
+                        procesado = true;
                         break;
                     }
                 }
@@ -61,9 +60,9 @@ namespace PrinterCYRALOR
             {
                 // Any failure, including a Uri that cannot be built, reports the request as not
                 // processed.
-                flag1 = false;
+                procesado = false;
             }
-            return flag1;
+            return procesado;
         }
     }
 }
