@@ -9,11 +9,10 @@ namespace PrinterCYRALOR
     {
         private static void Main()
         {
-            string path = Application.StartupPath;
-            string str2 = Path.Combine(path, "modelo.repx");
+            string rutaModelo = Path.Combine(Application.StartupPath, "modelo.repx");
             // The service starts only when the report template sits next to the executable;
             // otherwise a message box is shown and the process ends.
-            if (File.Exists(str2))
+            if (File.Exists(rutaModelo))
             {
                 ServiceBase[] servicesToRun = new ServiceBase[] { new Service1() };
                 ServiceBase.Run(servicesToRun);
