@@ -21,7 +21,7 @@ namespace PrinterCYRALOR
                 {
                     // Construction of Impresion does the printing; an exception from it makes this
                     // return false.
-                    Impresion impresion = new Impresion(factura);
+                    new Impresion(factura);
                 }
             }
             catch
